@@ -7,6 +7,7 @@ public class SampleWebView : MonoBehaviour {
 	private float timer=0;
 	public string Url;
 	private WebViewObject webViewObject;
+	private string loadedUrl;
 	public GameObject contentArea;
 
 	// Use this for initialization
@@ -62,7 +63,7 @@ public class SampleWebView : MonoBehaviour {
 		// Only a link starting with "http" loads directly; anything else is treated as a bundled
 		// file name ending in ".html".
 		if(Url.StartsWith("http")){
-			webViewObject.LoadURL(Url.Replace(" ", "%20"));
+			webViewObject.LoadURL(loadedUrl = Url.Replace(" ", "%20"));
 		}
 		else{
 			var exts = new string[]{
@@ -91,7 +92,7 @@ public class SampleWebView : MonoBehaviour {
 				// plain file folder.
 				System.IO.File.WriteAllBytes (dst, result);
 				if(ext == ".html") {
-					webViewObject.LoadURL("file://" + dst.Replace(" ", "%20"));
+					webViewObject.LoadURL(loadedUrl = "file://" + dst.Replace(" ", "%20"));
 					break;
 				}
 			}
@@ -102,9 +103,8 @@ public class SampleWebView : MonoBehaviour {
 		timer += Time.deltaTime;
 		Debug.Log (timer);
 		if (timer >= 30) {
-			// The reload uses the raw Url, not the copied file path or the escaped link built in
-			// Start.
-			webViewObject.LoadURL(Url);
+			// The reload loads the page that Start loaded: the escaped link or the copied file.
+			webViewObject.LoadURL(loadedUrl);
 			timer = 0;
 		}
 	}
