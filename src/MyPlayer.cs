@@ -147,12 +147,12 @@ public class MyPlayer : MonoBehaviour {
 	/// </summary>
 	public void HandleMovement () {
 		puck p = selectedPuck.GetComponent<puck> ();
-		Vector3 target = grid.transform.GetChild (0).GetChild (p.previousCount).position;
 		if (!move) {
 			return;
 		}
+		Vector3 target = grid.transform.GetChild (0).GetChild (p.previousCount).position;
 		if (selectedPuck.transform.position != target) {
-			if (prefrence_sc.Getsound () == 0 && !plyer.ui_sc.audioSource.isPlaying) {
+			if (!plyer.ui_sc.audioSource.isPlaying) {
 				PlaySound (2, 1f);
 			}
 			selectedPuck.transform.position = Vector3.MoveTowards (selectedPuck.transform.position, target, Time.deltaTime * 5f);
