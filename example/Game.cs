@@ -111,9 +111,9 @@ namespace Start
             if (RaceOn && Scenes.race.Players[Scenes.race.passindex].isPlayer)
             {
                 player_sc race = Scenes.race;
-                if (race.playerProgress == player_sc.playerHandle.strike) TapOn(race.dice);
                 GameObject pulsing = race.Players[race.passindex].pucks.FirstOrDefault(g => Live(g) && (g.GetComponent<puck>().isAnimated || g.GetComponent<puck>().isOpenState));
-                if (race.playerProgress == player_sc.playerHandle.thinking && pulsing != null) TapOn(pulsing);
+                if (race.playerProgress == player_sc.playerHandle.strike) TapOn(race.dice);
+                else if (race.playerProgress == player_sc.playerHandle.thinking && pulsing != null) TapOn(pulsing);
             }
             if (SnakesOn && Scenes.snakes.playerProgress == S_player_sc.playerHandle.strike && Scenes.snakes.Players[Scenes.snakes.passindex].isPlayer)
                 TapOn(Scenes.snakes.Players[Scenes.snakes.passindex].dice);
