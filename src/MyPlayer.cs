@@ -199,8 +199,11 @@ public class MyPlayer : MonoBehaviour {
 			}
 			foreach (MyPlayer other in plyer.Players) {
 				foreach (GameObject g in other.pucks) {
-					puck q = g == null ? null : g.GetComponent<puck> ();
-					if (q == null || q == p || !q.isOpen || q.isIn || q.previousCount != p.previousCount) {
+					if (g == null) {
+						continue;
+					}
+					puck q = g.GetComponent<puck> ();
+					if (q == p || !q.isOpen || q.isIn || q.previousCount != p.previousCount) {
 						continue;
 					}
 					// The start squares 0, 13, 26 and 39 are safe; home squares are a seat's own.

@@ -51,9 +51,7 @@ namespace UnityEngine
     public class BoxCollider2D : Collider2D
     {
         public Vector2 size = new Vector2(1, 1);
-        internal override bool OverlapPoint(Vector2 p) =>
-            System.Math.Abs(p.x - transform.position.x) <= size.x * transform.localScale.x / 2 &&
-            System.Math.Abs(p.y - transform.position.y) <= size.y * transform.localScale.y / 2;
+        internal override bool OverlapPoint(Vector2 p) => Colliders.InBox(transform, size, p);
     }
 
     public class CircleCollider2D : Collider2D
@@ -65,6 +63,11 @@ namespace UnityEngine
 
     static class Colliders
     {
+        /// <summary>Whether the point lies in a box of this size, centred on the transform and scaled by it, seen along z.</summary>
+        internal static bool InBox(Transform t, Vector2 size, Vector2 p) =>
+            System.Math.Abs(p.x - t.position.x) <= size.x * t.localScale.x / 2 &&
+            System.Math.Abs(p.y - t.position.y) <= size.y * t.localScale.y / 2;
+
         internal static IEnumerable<T> Enabled<T>() where T : Behaviour =>
             GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).Where(c => c.enabled);
     }
@@ -73,8 +76,7 @@ namespace UnityEngine
     {
         /// <summary>The enabled box colliders that a ray along z passes through.</summary>
         public static RaycastHit[] RaycastAll(Ray ray) => Colliders.Enabled<BoxCollider>()
-            .Where(b => System.Math.Abs(ray.origin.x - b.transform.position.x) <= b.size.x * b.transform.localScale.x / 2
-                && System.Math.Abs(ray.origin.y - b.transform.position.y) <= b.size.y * b.transform.localScale.y / 2)
+            .Where(b => Colliders.InBox(b.transform, b.size, ray.origin))
             .Select(b => new RaycastHit { collider = b }).ToArray();
     }
 
