@@ -30,11 +30,6 @@ namespace UnityEngine
         public static void Destroy(Object obj)
         {
             if (obj is GameObject go) go.Destroy();
-            else if (obj is Component c && c.gameObject != null)
-            {
-                c.gameObject.components.Remove(c);
-                c.destroyed = true;
-            }
         }
     }
 
@@ -143,7 +138,6 @@ namespace UnityEngine
         public Vector3 localScale = Vector3.one;
         public Quaternion rotation = Quaternion.identity;
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-        public int childCount => children.Count;
 
         public Transform parent
         {
