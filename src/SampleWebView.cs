@@ -85,6 +85,7 @@ public class SampleWebView : MonoBehaviour {
 					var unityWebRequest = new WWW (src);
 					yield return unityWebRequest;
 					result = unityWebRequest.bytes;
+					unityWebRequest.Dispose ();
 				} else {
 					result = System.IO.File.ReadAllBytes (src);
 				}

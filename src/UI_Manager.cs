@@ -585,8 +585,9 @@ public class UI_Manager : MonoBehaviour
             
             }
         }
-        // Reached after every pick, including the local picks that don't start the game yet.
-        currentState = playScreen;
+        // Reached after every pick; the state moves on only once the game has started.
+        if (!colorChoose.activeSelf)
+            currentState = playScreen;
     }
 
     /// <summary>
@@ -642,6 +643,17 @@ public class UI_Manager : MonoBehaviour
             currentState = playerChoose;
             playerChoose.SetActive(true);
             colorChoose.SetActive(false);
+            // Local picks made so far are undone, so the seats and colours start empty again.
+            for (int j = 0; j < colors.Length; j++)
+            {
+                if (!colors[j].activeSelf)
+                {
+                    GM.GetComponent<player_sc>().Players[j].isPlayable = false;
+                    GM.GetComponent<player_sc>().Players[j].gameObject.SetActive(false);
+                    GM.GetComponent<player_sc>().playersAvatar[j].SetActive(false);
+                }
+                colors[j].SetActive(true);
+            }
 
         }
         else if (currentState == playScreen)

@@ -26,7 +26,7 @@ public class dicemove_sc : MonoBehaviour {
 
 	void dicerotate()
 	{
-		if (Input.GetMouseButtonDown (0)) {
+		if (Input.GetMouseButtonDown (0) && !rotate) {
 			rotate = true;
 			// The result is fixed at tap time, so count is already final while the die is still
 			// spinning.

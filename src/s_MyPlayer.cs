@@ -111,86 +111,99 @@ public class S_MyPlayer : MonoBehaviour {
 	/// </summary>
 	public void HandleColliding () {
    if (myPuck.transform.position == Grid_sc.gridlist[3].transform.position) {
-			UI.audioSource.PlayOneShot(UI.impact[3],0.5f);
+			if(prefrence_sc.Getsound()==0)
+				UI.audioSource.PlayOneShot(UI.impact[3],0.5f);
 			previousCount = 35;
 			nextcount = 35;
-			UI.audioSource.PlayOneShot(UI.impact[3],0.5f);
 		}
 		else if (myPuck.transform.position == Grid_sc.gridlist[22].transform.position) {
-			UI.audioSource.PlayOneShot(UI.impact[3],0.5f);
+			if(prefrence_sc.Getsound()==0)
+				UI.audioSource.PlayOneShot(UI.impact[3],0.5f);
 			previousCount = 43;
 			nextcount = 43;
 
 		}
 		else if (myPuck.transform.position == Grid_sc.gridlist[31].transform.position) {
-			UI.audioSource.PlayOneShot(UI.impact[3],0.5f);
+			if(prefrence_sc.Getsound()==0)
+				UI.audioSource.PlayOneShot(UI.impact[3],0.5f);
 			previousCount = 67;
 			nextcount = 67;
 
 		}
 		else if (myPuck.transform.position == Grid_sc.gridlist[40].transform.position) {
-			UI.audioSource.PlayOneShot(UI.impact[3],0.5f);
+			if(prefrence_sc.Getsound()==0)
+				UI.audioSource.PlayOneShot(UI.impact[3],0.5f);
 			previousCount = 62;
 			nextcount = 62;
 
 		}
 		else if (myPuck.transform.position == Grid_sc.gridlist[70].transform.position) {
-			UI.audioSource.PlayOneShot(UI.impact[3],0.5f);
+			if(prefrence_sc.Getsound()==0)
+				UI.audioSource.PlayOneShot(UI.impact[3],0.5f);
 			previousCount = 91;
 			nextcount = 91;
 
 		}
 		else if (myPuck.transform.position == Grid_sc.gridlist[75].transform.position) {
-			UI.audioSource.PlayOneShot(UI.impact[3],0.5f);
+			if(prefrence_sc.Getsound()==0)
+				UI.audioSource.PlayOneShot(UI.impact[3],0.5f);
 			previousCount = 95;
 			nextcount = 95;
 
 		}
 
 		else if (myPuck.transform.position == Grid_sc.gridlist[91].transform.position) {
-			UI.audioSource.PlayOneShot(UI.impact[4],0.5f);
+			if(prefrence_sc.Getsound()==0)
+				UI.audioSource.PlayOneShot(UI.impact[4],0.5f);
 			previousCount = 54;
 			nextcount = 54;
 
 		}
 		else if (myPuck.transform.position == Grid_sc.gridlist[98].transform.position) {
-			UI.audioSource.PlayOneShot(UI.impact[4],0.5f);
+			if(prefrence_sc.Getsound()==0)
+				UI.audioSource.PlayOneShot(UI.impact[4],0.5f);
 			previousCount = 12;
 			nextcount = 12;
 
 		}
 		else if (myPuck.transform.position == Grid_sc.gridlist[25].transform.position) {
-			UI.audioSource.PlayOneShot(UI.impact[4],0.5f);
+			if(prefrence_sc.Getsound()==0)
+				UI.audioSource.PlayOneShot(UI.impact[4],0.5f);
 			previousCount = 10;
 			nextcount = 10;
 
 		}
 		else if (myPuck.transform.position == Grid_sc.gridlist[30].transform.position) {
-			UI.audioSource.PlayOneShot(UI.impact[4],0.5f);
+			if(prefrence_sc.Getsound()==0)
+				UI.audioSource.PlayOneShot(UI.impact[4],0.5f);
 			previousCount = 7;
 			nextcount = 7;
 
 		}
 		else if (myPuck.transform.position == Grid_sc.gridlist[35].transform.position) {
-			UI.audioSource.PlayOneShot(UI.impact[4],0.5f);
+			if(prefrence_sc.Getsound()==0)
+				UI.audioSource.PlayOneShot(UI.impact[4],0.5f);
 			previousCount = 2;
 			nextcount = 2;
 
 		}
 		else if (myPuck.transform.position == Grid_sc.gridlist[58].transform.position) {
-			UI.audioSource.PlayOneShot(UI.impact[4],0.5f);
+			if(prefrence_sc.Getsound()==0)
+				UI.audioSource.PlayOneShot(UI.impact[4],0.5f);
 			previousCount = 20;
 			nextcount = 20;
 
 		}
 		else if (myPuck.transform.position == Grid_sc.gridlist[71].transform.position) {
-			UI.audioSource.PlayOneShot(UI.impact[4],0.5f);
+			if(prefrence_sc.Getsound()==0)
+				UI.audioSource.PlayOneShot(UI.impact[4],0.5f);
 			previousCount = 33;
 			nextcount = 33;
 
 		}
 		else if (myPuck.transform.position == Grid_sc.gridlist[78].transform.position) {
-			UI.audioSource.PlayOneShot(UI.impact[4],0.5f);
+			if(prefrence_sc.Getsound()==0)
+				UI.audioSource.PlayOneShot(UI.impact[4],0.5f);
 			previousCount = 45;
 			nextcount = 45;
 

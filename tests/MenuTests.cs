@@ -105,9 +105,13 @@ namespace Tests
         }
 
         [Fact]
-        public void OfflineThreeOrFourPickOneColourEach()
+        public void OfflineThreeOrFourPickOneColourEachAndBackUndoesThePicks()
         {
-            Click("PlayClick", "playOffline", "onPlayerNo:3", "onSelectColor:2");
+            Click("PlayClick", "playOffline", "onPlayerNo:3", "onSelectColor:2", "OnBackClick");
+            Assert.Equal(new[] { "playerChoose" }, Screens());
+            Assert.Empty(Seats());
+            Assert.All(ui.colors, c => Assert.True(c.activeSelf));
+            Click("onPlayerNo:3", "onSelectColor:2");
             Assert.Equal(new[] { "red Player 1 person True" }, Seats());
             Assert.False(ui.colors[2].activeSelf);
             Assert.Equal("Choose Player 2 puck color", ui.colorText.text);

@@ -210,7 +210,7 @@ namespace UnityEngine
     }
 
     /// <summary>Reads a file:// or http URL at once.</summary>
-    public class WWW
+    public class WWW : IDisposable
     {
         public byte[] bytes;
         public WWW(string url)
@@ -218,6 +218,7 @@ namespace UnityEngine
             bytes = url.StartsWith("file://") ? File.ReadAllBytes(new Uri(url).LocalPath)
                 : new System.Net.Http.HttpClient().GetByteArrayAsync(url).Result;
         }
+        public void Dispose() { }
     }
 }
 
