@@ -9,7 +9,7 @@ public class Grid_generate : MonoBehaviour
     public GameObject parent;
     public float XDiff;
     private float Xpos;
-    private float yPOs;
+    private float Ypos;
 
 
 
@@ -29,7 +29,7 @@ public class Grid_generate : MonoBehaviour
                     if (i % 2 == 0) Xpos += XDiff;
                     else Xpos -= XDiff;
                 }
-                GameObject cell = Instantiate(Cell, new Vector3(Cell.transform.position.x + Xpos, Cell.transform.position.y + yPOs, Cell.transform.position.z), Quaternion.identity);
+                GameObject cell = Instantiate(Cell, new Vector3(Cell.transform.position.x + Xpos, Cell.transform.position.y + Ypos, Cell.transform.position.z), Quaternion.identity);
                 // Numbers go up along the row, 1 to 100, even on the reversed rows, though the
                 // position runs the other way.
                 cell.transform.GetChild(0).GetComponent<TextMesh>().text = string.Empty + (j + 1 + (i * 10));
@@ -43,7 +43,7 @@ public class Grid_generate : MonoBehaviour
                 cell.SetActive(true);
                 gridlist.Add(cell);
             }
-            yPOs += XDiff;
+            Ypos += XDiff;
         }
 
     }

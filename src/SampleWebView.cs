@@ -82,10 +82,10 @@ public class SampleWebView : MonoBehaviour {
 				// On Android the streaming assets path is a URL inside the package, so it is
 				// fetched by request rather than read from disk.
 				if (src.Contains ("://")) {  // for Android
-					var unityWebRequest = new WWW (src);
-					yield return unityWebRequest;
-					result = unityWebRequest.bytes;
-					unityWebRequest.Dispose ();
+					var www = new WWW (src);
+					yield return www;
+					result = www.bytes;
+					www.Dispose ();
 				} else {
 					result = System.IO.File.ReadAllBytes (src);
 				}

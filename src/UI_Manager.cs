@@ -427,12 +427,12 @@ public class UI_Manager : MonoBehaviour
                 }
                 // The computer takes the seat opposite the player. For example, index 3 gives (3 +
                 // 2) % 4 = 1, so the two seats never coincide.
-                int ComBuildIndex = (index + 2) % 4;
-                GM.GetComponent<player_sc>().Players[ComBuildIndex].isPlayer = false;
-                GM.GetComponent<player_sc>().Players[ComBuildIndex].isPlayable = true;
-                GM.GetComponent<player_sc>().Players[ComBuildIndex].gameObject.SetActive(true);
-                GM.GetComponent<player_sc>().playersAvatar[ComBuildIndex].SetActive(true);
-                GM.GetComponent<player_sc>().Players[ComBuildIndex].name.text = "BOT";
+                int computerIndex = (index + 2) % 4;
+                GM.GetComponent<player_sc>().Players[computerIndex].isPlayer = false;
+                GM.GetComponent<player_sc>().Players[computerIndex].isPlayable = true;
+                GM.GetComponent<player_sc>().Players[computerIndex].gameObject.SetActive(true);
+                GM.GetComponent<player_sc>().playersAvatar[computerIndex].SetActive(true);
+                GM.GetComponent<player_sc>().Players[computerIndex].name.text = "BOT";
                 GM.GetComponent<player_sc>().startingPlayer = index;
                 GM.SetActive(true);
                 Time.timeScale = 1;
@@ -459,18 +459,18 @@ public class UI_Manager : MonoBehaviour
             
                 // The two computer seats are the next two after the player's. For example, index 3
                 // gives seats 0 and 1, which leaves seat 2 unused.
-                int ComBuildIndex = (index + 1) % 4;
-                GM.GetComponent<player_sc>().Players[ComBuildIndex].isPlayer = false;
-                GM.GetComponent<player_sc>().Players[ComBuildIndex].isPlayable = true;
-                GM.GetComponent<player_sc>().Players[ComBuildIndex].gameObject.SetActive(true);
-                GM.GetComponent<player_sc>().playersAvatar[ComBuildIndex].SetActive(true);
-                GM.GetComponent<player_sc>().Players[ComBuildIndex].name.text = "com2";
-                int ComBuildIndex2 = (index + 2) % 4;
-                GM.GetComponent<player_sc>().Players[ComBuildIndex2].isPlayer = false;
-                GM.GetComponent<player_sc>().Players[ComBuildIndex2].isPlayable = true;
-                GM.GetComponent<player_sc>().Players[ComBuildIndex2].gameObject.SetActive(true);
-                GM.GetComponent<player_sc>().playersAvatar[ComBuildIndex2].SetActive(true);
-                GM.GetComponent<player_sc>().Players[ComBuildIndex2].name.text = "com3";
+                int computerIndex = (index + 1) % 4;
+                GM.GetComponent<player_sc>().Players[computerIndex].isPlayer = false;
+                GM.GetComponent<player_sc>().Players[computerIndex].isPlayable = true;
+                GM.GetComponent<player_sc>().Players[computerIndex].gameObject.SetActive(true);
+                GM.GetComponent<player_sc>().playersAvatar[computerIndex].SetActive(true);
+                GM.GetComponent<player_sc>().Players[computerIndex].name.text = "com2";
+                int computerIndex2 = (index + 2) % 4;
+                GM.GetComponent<player_sc>().Players[computerIndex2].isPlayer = false;
+                GM.GetComponent<player_sc>().Players[computerIndex2].isPlayable = true;
+                GM.GetComponent<player_sc>().Players[computerIndex2].gameObject.SetActive(true);
+                GM.GetComponent<player_sc>().playersAvatar[computerIndex2].SetActive(true);
+                GM.GetComponent<player_sc>().Players[computerIndex2].name.text = "com3";
                 GM.GetComponent<player_sc>().startingPlayer = index;
                 GM.SetActive(true);
                 Time.timeScale = 1;
@@ -497,25 +497,25 @@ public class UI_Manager : MonoBehaviour
                 // Every value of MaxPlayer other than 2 or 3 lands here, and all four seats get
                 // filled. The offsets 1, 2 and 3 mod 4 each give a different seat, so none of them
                 // repeats the player's.
-                int ComBuildIndex = (index + 1) % 4;
-                GM.GetComponent<player_sc>().Players[ComBuildIndex].isPlayer = false;
-                GM.GetComponent<player_sc>().Players[ComBuildIndex].isPlayable = true;
-                GM.GetComponent<player_sc>().Players[ComBuildIndex].gameObject.SetActive(true);
-                GM.GetComponent<player_sc>().playersAvatar[ComBuildIndex].SetActive(true);
-                GM.GetComponent<player_sc>().Players[ComBuildIndex].name.text = "Computer1";
-                int ComBuildIndex2 = (index + 2) % 4;
-                GM.GetComponent<player_sc>().Players[ComBuildIndex2].isPlayer = false;
-                GM.GetComponent<player_sc>().Players[ComBuildIndex2].isPlayable = true;
-                GM.GetComponent<player_sc>().Players[ComBuildIndex2].gameObject.SetActive(true);
-                GM.GetComponent<player_sc>().playersAvatar[ComBuildIndex2].SetActive(true);
-                GM.GetComponent<player_sc>().Players[ComBuildIndex2].name.text = "Computer2";
+                int computerIndex = (index + 1) % 4;
+                GM.GetComponent<player_sc>().Players[computerIndex].isPlayer = false;
+                GM.GetComponent<player_sc>().Players[computerIndex].isPlayable = true;
+                GM.GetComponent<player_sc>().Players[computerIndex].gameObject.SetActive(true);
+                GM.GetComponent<player_sc>().playersAvatar[computerIndex].SetActive(true);
+                GM.GetComponent<player_sc>().Players[computerIndex].name.text = "Computer1";
+                int computerIndex2 = (index + 2) % 4;
+                GM.GetComponent<player_sc>().Players[computerIndex2].isPlayer = false;
+                GM.GetComponent<player_sc>().Players[computerIndex2].isPlayable = true;
+                GM.GetComponent<player_sc>().Players[computerIndex2].gameObject.SetActive(true);
+                GM.GetComponent<player_sc>().playersAvatar[computerIndex2].SetActive(true);
+                GM.GetComponent<player_sc>().Players[computerIndex2].name.text = "Computer2";
                 // For example, index 2 gives computer seats 3, 0 and 1.
-                int ComBuildIndex3 = (index + 3) % 4;
-                GM.GetComponent<player_sc>().Players[ComBuildIndex3].isPlayer = false;
-                GM.GetComponent<player_sc>().Players[ComBuildIndex3].isPlayable = true;
-                GM.GetComponent<player_sc>().Players[ComBuildIndex3].gameObject.SetActive(true);
-                GM.GetComponent<player_sc>().playersAvatar[ComBuildIndex3].SetActive(true);
-                GM.GetComponent<player_sc>().Players[ComBuildIndex3].name.text = "Computer3";
+                int computerIndex3 = (index + 3) % 4;
+                GM.GetComponent<player_sc>().Players[computerIndex3].isPlayer = false;
+                GM.GetComponent<player_sc>().Players[computerIndex3].isPlayable = true;
+                GM.GetComponent<player_sc>().Players[computerIndex3].gameObject.SetActive(true);
+                GM.GetComponent<player_sc>().playersAvatar[computerIndex3].SetActive(true);
+                GM.GetComponent<player_sc>().Players[computerIndex3].name.text = "Computer3";
                 GM.GetComponent<player_sc>().startingPlayer = index;
                 GM.SetActive(true);
                 Time.timeScale = 1;
@@ -536,12 +536,12 @@ public class UI_Manager : MonoBehaviour
                 GM.GetComponent<player_sc>().Players[index].name.text = "Player 1";
                 // In a two-player local game, player 2 sits opposite player 1 and both are human.
                 // Setup ends on this one pick.
-                int NextPlayerIndex1 = (index + 2) % 4;
-                GM.GetComponent<player_sc>().Players[NextPlayerIndex1].isPlayer = true;
-                GM.GetComponent<player_sc>().Players[NextPlayerIndex1].isPlayable =true;
-                GM.GetComponent<player_sc>().Players[NextPlayerIndex1].gameObject.SetActive(true);
-                GM.GetComponent<player_sc>().playersAvatar[NextPlayerIndex1].SetActive(true);
-                GM.GetComponent<player_sc>().Players[NextPlayerIndex1].name.text = "Player 2";
+                int nextPlayerIndex = (index + 2) % 4;
+                GM.GetComponent<player_sc>().Players[nextPlayerIndex].isPlayer = true;
+                GM.GetComponent<player_sc>().Players[nextPlayerIndex].isPlayable =true;
+                GM.GetComponent<player_sc>().Players[nextPlayerIndex].gameObject.SetActive(true);
+                GM.GetComponent<player_sc>().playersAvatar[nextPlayerIndex].SetActive(true);
+                GM.GetComponent<player_sc>().Players[nextPlayerIndex].name.text = "Player 2";
                 GM.GetComponent<player_sc>().startingPlayer = index;
                 GM.GetComponent<player_sc>().startingPlayer = index;
                 GM.SetActive(true);

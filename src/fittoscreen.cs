@@ -11,15 +11,15 @@ public class fitToScreen : MonoBehaviour {
         var width = sr.sprite.bounds.size.x;
         var height = sr.sprite.bounds.size.y;
 
-        var CameraHight = Camera.main.orthographicSize * 2;
+        var cameraHeight = Camera.main.orthographicSize * 2;
         // The visible world width is the camera height times the aspect ratio, e.g. 10 units tall
         // at 1920×1080 gives about 17.8 wide.
-        var x = CameraHight / Screen.height * Screen.width;
+        var cameraWidth = cameraHeight / Screen.height * Screen.width;
         var lscale = transform.localScale;
-        lscale.x = x / width;
+        lscale.x = cameraWidth / width;
         transform.localScale = lscale;
         var lscale1 = transform.localScale;
-        lscale1.y = CameraHight / height;
+        lscale1.y = cameraHeight / height;
         transform.localScale = lscale1;
     }
 	

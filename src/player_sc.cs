@@ -16,7 +16,7 @@ public class player_sc : MonoBehaviour
 	/// <summary>
 	/// Cast from an int seat index, so seat 0..3 maps to yellow, blue, red, green in that order.
 	/// </summary>
-	playertype playerChance;
+	playertype playerTurn;
 	public enum playerHandle
 	{
 		strike,
@@ -46,10 +46,10 @@ public class player_sc : MonoBehaviour
 
   void Start ()
   {  
-    // Runs before playerChance is set so the dice and highlight sit on the starting seat from the
+    // Runs before playerTurn is set so the dice and highlight sit on the starting seat from the
     // first frame.
     setPlayerVisibility(startingPlayer);
-    playerChance = (playertype)startingPlayer;
+    playerTurn = (playertype)startingPlayer;
     playerProgress = playerHandle.strike;
   }
   void Handle_player(int index) {
@@ -83,11 +83,11 @@ public class player_sc : MonoBehaviour
         // A non-playable seat keeps the waiting phase, so the next frame skips it as well; if no
         // seat is playable this never stops.
         if (Players[i].isPlayable == false) {
-          playerChance = (playertype)i;
+          playerTurn = (playertype)i;
           playerProgress = playerHandle.waiting;
         }
         else {
-          playerChance = (playertype)i;
+          playerTurn = (playertype)i;
           setPlayerVisibility(i);
           playerProgress = playerHandle.strike;
         }
@@ -96,7 +96,7 @@ public class player_sc : MonoBehaviour
   }
 	// Update is called once per frame
 	void Update () {
-  switch (playerChance) {
+  switch (playerTurn) {
       case playertype.yellow:
         Handle_player(0);
        break;

@@ -20,8 +20,8 @@ public class popup_sc : MonoBehaviour
 		// takes 13 frames and stops on about 1.2x.
 		if (angle < 90) {
 			angle += 7;
-			var random = Mathf.Sin (angle * Mathf.Deg2Rad) * 0.4f;
-			transform.localScale = new Vector3 ((random + 0.8f) * maxScale, (random + 0.8f) * maxScale, (random + 0.8f) * maxScale);
+			var scale = Mathf.Sin (angle * Mathf.Deg2Rad) * 0.4f;
+			transform.localScale = new Vector3 ((scale + 0.8f) * maxScale, (scale + 0.8f) * maxScale, (scale + 0.8f) * maxScale);
          }
 	}
 }

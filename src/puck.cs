@@ -15,7 +15,7 @@ public class puck : MonoBehaviour {
 	public int endHome;
 	public int nextcount;
 	public int remainingNo;
-	bool movetrue = true;
+	bool canMove = true;
 	public bool isHome;
 	public bool player_start;
 	public bool roundcomplete;
@@ -26,9 +26,9 @@ public class puck : MonoBehaviour {
   Vector3 previousPos ; 
 	public bool isReset;
 	public MyPlayer player;
-	private bool tempIshome;
-	private bool tempisPlayerSTart;
-	private bool tempRoundcomplete;
+	private bool initialIsHome;
+	private bool initialPlayerStart;
+	private bool initialRoundcomplete;
     public bool isIn;
     public Vector3 winPos;
 	public int count;
@@ -44,10 +44,10 @@ public class puck : MonoBehaviour {
 		player.openPuckCount--;
 		previousCount = startIndex;
 		remainingNo = 0;
-		isHome = tempIshome;
-		player_start = tempisPlayerSTart;
-		roundcomplete = tempRoundcomplete;
-		movetrue = true;
+		isHome = initialIsHome;
+		player_start = initialPlayerStart;
+		roundcomplete = initialRoundcomplete;
+		canMove = true;
 	}
 
 
@@ -65,9 +65,9 @@ public class puck : MonoBehaviour {
     nextcount = previousCount;
 		previousPos = this.transform.position;
         // Keeps the starting flags so reset can restore them.
-        tempIshome = isHome;
-        tempisPlayerSTart = player_start;
-        tempRoundcomplete = roundcomplete;
+        initialIsHome = isHome;
+        initialPlayerStart = player_start;
+        initialRoundcomplete = roundcomplete;
 	}
 	/// <summary>
 	/// Steps one square back after a short pause, wrapping from 0 to 51 on a 52-square track.
@@ -78,7 +78,7 @@ public class puck : MonoBehaviour {
 		if (nextcount < 0) {
 			nextcount = 51;
 		}
-		movetrue = true;
+		canMove = true;
 	}
 	float angle;
 	void Update () {
@@ -99,9 +99,9 @@ public class puck : MonoBehaviour {
 			if (nextcount == startIndex) {
 				transform.position = Vector3.MoveTowards (transform.position, previousPos, Time.deltaTime * 30);
 				// Stops the square walk once startIndex is reached so only the slide home runs.
-				movetrue = false;
+				canMove = false;
 			}
-			if ((transform.position != player.grid.transform.GetChild (0).transform.GetChild (startIndex).transform.position) && movetrue) {
+			if ((transform.position != player.grid.transform.GetChild (0).transform.GetChild (startIndex).transform.position) && canMove) {
 				transform.position = Vector3.MoveTowards (transform.position, player.grid.transform.GetChild (0).transform.GetChild (nextcount).transform.position, Time.deltaTime * 30);
 
 				if (transform.position == player.grid.transform.GetChild (0).transform.GetChild (nextcount).transform.position) {
@@ -134,11 +134,11 @@ public class puck : MonoBehaviour {
 					// Keeps angle in 0..180 so sin stays 0..1 and scale swings 0.8x to 1.2x of
 					// maxScale.
 					angle %= 180;
-					var random = Mathf.Sin (angle * Mathf.Deg2Rad) * 0.4f;
+					var scale = Mathf.Sin (angle * Mathf.Deg2Rad) * 0.4f;
 
 					// Negative z draws the pulsing token in front of resting ones.
 					transform.position = new Vector3 (transform.position.x, transform.position.y, -0.2f);
-					transform.localScale = new Vector3 ((random + 0.8f) * maxScale, (random + 0.8f) * maxScale, (random + 0.8f) * maxScale);
+					transform.localScale = new Vector3 ((scale + 0.8f) * maxScale, (scale + 0.8f) * maxScale, (scale + 0.8f) * maxScale);
 				} else {
 					angle = 0;
 					if (transform.position.z != 0f) {

@@ -16,8 +16,8 @@ public class rotate_sc : MonoBehaviour
 		if (angle > 180) {
 			angle %= 180;
 		}
-		var random = Mathf.Sin (angle * Mathf.Deg2Rad) * 0.4f; 
-		transform.localScale = new Vector3 ((random + .8f) * maxScale, (random + .8f) * maxScale, (random + .8f) * maxScale);
+		var scale = Mathf.Sin (angle * Mathf.Deg2Rad) * 0.4f; 
+		transform.localScale = new Vector3 ((scale + .8f) * maxScale, (scale + .8f) * maxScale, (scale + .8f) * maxScale);
 
 	}
 }

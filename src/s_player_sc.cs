@@ -13,7 +13,7 @@ public class S_player_sc : MonoBehaviour
 		red,
 		green
 	};
-	playertype playerChance;
+	playertype playerTurn;
 	public enum playerHandle
 	{
 		strike,
@@ -38,7 +38,7 @@ public class S_player_sc : MonoBehaviour
   void Start ()
   {
     setPlayerVisibility(startingPlayer);
-    playerChance = (playertype)startingPlayer;
+    playerTurn = (playertype)startingPlayer;
     playerProgress = playerHandle.strike;
 
     grid.transform.Find("turntext").GetComponent<TextMesh>().text = Players[startingPlayer].tag +" turn";
@@ -65,12 +65,12 @@ public class S_player_sc : MonoBehaviour
         // the loop never ends.
         if (Players[i].isPlayable == false)
         {
-          playerChance = (playertype)i;
+          playerTurn = (playertype)i;
           playerProgress = playerHandle.waiting;
         }
         else
         {
-          playerChance = (playertype)i;
+          playerTurn = (playertype)i;
           setPlayerVisibility(i);
           // Label reads the seat's tag plus " turn".
           grid.transform.Find("turntext").GetComponent<TextMesh>().text = Players[i].tag +" turn";
@@ -81,7 +81,7 @@ public class S_player_sc : MonoBehaviour
   }
 	// Update is called once per frame
 	void Update () {
-  switch (playerChance) {
+  switch (playerTurn) {
       case playertype.yellow:
         Handle_player(0);
        break;
