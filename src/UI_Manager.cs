@@ -76,7 +76,6 @@ public class UI_Manager : MonoBehaviour
     /// </summary>
     void fbclick()
     {
-        var perms = new List<string>() { "public_profile", "email", "user_friends", "user_birthday" };
                 currentState = MainScreen;
                 loading.SetActive(false);
                 fbpage.SetActive(false);
@@ -542,7 +541,6 @@ public class UI_Manager : MonoBehaviour
                 GM.GetComponent<player_sc>().Players[nextPlayerIndex].gameObject.SetActive(true);
                 GM.GetComponent<player_sc>().playersAvatar[nextPlayerIndex].SetActive(true);
                 GM.GetComponent<player_sc>().Players[nextPlayerIndex].name.text = "Player 2";
-                GM.GetComponent<player_sc>().startingPlayer = index;
                 GM.GetComponent<player_sc>().startingPlayer = index;
                 GM.SetActive(true);
                 Time.timeScale = 1;

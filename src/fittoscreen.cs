@@ -17,10 +17,8 @@ public class fitToScreen : MonoBehaviour {
         var cameraWidth = cameraHeight / Screen.height * Screen.width;
         var lscale = transform.localScale;
         lscale.x = cameraWidth / width;
+        lscale.y = cameraHeight / height;
         transform.localScale = lscale;
-        var lscale1 = transform.localScale;
-        lscale1.y = cameraHeight / height;
-        transform.localScale = lscale1;
     }
 	
 	// Update is called once per frame
