@@ -28,7 +28,7 @@ public class UI_Manager : MonoBehaviour
     public GameObject[] colors;
    
     public Text colorText;
-    public Text name;
+    public new Text name;
     public Image profilepicture;
 
     public bool isWithAI;

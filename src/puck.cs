@@ -21,7 +21,7 @@ public class puck : MonoBehaviour {
 	public bool roundcomplete;
 	BoxCollider2D boxCollider;
 	public CircleCollider2D circleCollider;
-  public string tag;
+  public new string tag;
 	public bool checkOverlap;
   Vector3 previousPos ; 
 	public bool isReset;
